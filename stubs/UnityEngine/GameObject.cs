@@ -9,7 +9,7 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal List<Component> components = new List<Component>();
-        bool active = true;
+        bool active = true, destroyed;
         public string tag = "Untagged";
 
         public GameObject(string name)
@@ -31,7 +31,7 @@ namespace UnityEngine
 
         public bool activeInHierarchy
         {
-            get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+            get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
 
         public void SetActive(bool value)
@@ -125,7 +125,7 @@ namespace UnityEngine
 
         internal void Destroyed()
         {
-            active = false;
+            destroyed = true;
             Engine.objects.Remove(this);
             foreach (Transform child in transform.children) child.gameObject.Destroyed();
         }

@@ -6,10 +6,11 @@ namespace UnityEngine
     {
         public virtual string name { get; set; }
 
-        /// <summary>Copies a GameObject with its components and children.</summary>
+        /// <summary>Copies a GameObject with its components and children, named NAME(Clone).</summary>
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             GameObject copy = ((GameObject)original).Copy(null);
+            copy.name = original.name + "(Clone)";
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             return copy;
