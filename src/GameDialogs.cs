@@ -126,9 +126,12 @@ public class GameDialogs : MonoBehaviour {
 		DisableVehControls (false);
 		// Stores the scene index minus 1 as the unlocked count. Level buttons map button n to
 		// scene n + 3, so winning scene 5 (button2) stores 4 and unlocks buttons 0 to 3, including
-		// the next level. The value is written as is, so replaying an earlier level stores a lower
-		// count.
-		PlayerPrefs.SetInt("LevelOpen",Application.loadedLevel -1);
+		// the next level. A lower value is not written, so replaying an earlier level keeps the
+		// levels after it open.
+		if(PlayerPrefs.GetInt("LevelOpen") < Application.loadedLevel -1)
+		{
+			PlayerPrefs.SetInt("LevelOpen",Application.loadedLevel -1);
+		}
 		// With timeScale 0, physics and WaitForSeconds stop until a scene load or resume sets it
 		// back to 1.
 		Time.timeScale=0;

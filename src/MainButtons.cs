@@ -16,7 +16,7 @@ public class MainButtons : MonoBehaviour {
 	
 	public void Btn_Play ()
 	{
-	
+		Application.LoadLevel(1);
 	}
 	
 }

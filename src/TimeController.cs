@@ -74,6 +74,7 @@ public class TimeController : MonoBehaviour {
 		
 		if(timeToCompleteLevel >= 0 && !isGamePaused)
         {
+			timeToCompleteLevel -= Time.deltaTime;
         }
 		
 		// isTimeOver keeps the times-up dialog from opening more than once.

@@ -58,7 +58,7 @@ public class playerscript : MonoBehaviour
 				lifegreen3.SetActive (false);
 				// Started by name, so renaming the coroutine breaks this call with no compile
 				// error.
-				StartCoroutine ("lifereddisable");
+				StartCoroutine ("lifereddisable", lifered);
 
 			}
 
@@ -85,7 +85,7 @@ public class playerscript : MonoBehaviour
 				lifegreen1.SetActive (false);
 				lifegreen2.SetActive (false);
 				lifegreen3.SetActive (false);
-				StartCoroutine ("lifereddisable");
+				StartCoroutine ("lifereddisable", lifered);
 
 			}
 
@@ -111,7 +111,7 @@ public class playerscript : MonoBehaviour
 				lifegreen1.SetActive (false);
 				lifegreen2.SetActive (false);
 				lifegreen3.SetActive (false);
-				StartCoroutine ("lifereddisable");
+				StartCoroutine ("lifereddisable", lifered);
 
 			}
 
@@ -138,7 +138,7 @@ public class playerscript : MonoBehaviour
 				lifegreen1.SetActive (false);
 				lifegreen2.SetActive (false);
 				lifegreen3.SetActive (false);
-				StartCoroutine ("lifereddisable");
+				StartCoroutine ("lifereddisable", lifered);
 
 			}
 
@@ -147,13 +147,12 @@ public class playerscript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Uses the lifered field at the moment it runs; a second kill within 2 seconds overwrites that
-	/// field, so only the newest enemy's red bar gets hidden.
+	/// Hides the red bar it was started with, so each kill's bar goes 2 seconds after that kill.
 	/// </summary>
-	IEnumerator lifereddisable()
+	IEnumerator lifereddisable(GameObject bar)
 	{
 		yield return new WaitForSeconds (2f);
-		lifered.SetActive (false);
+		bar.SetActive (false);
 	}
 
 

@@ -75,7 +75,7 @@ public class sphereray : MonoBehaviour {
                          if (hit.collider.name == "tank4")
                          {
                              sphereray.enemy3 = sphereray.enemy3 + 1;
-                             print("counter 3 " + enemy4);
+                             print("counter 3 " + enemy3);
                          }
                          // Also true for tank3 and tank4, so a front hit on either one raises
                          // countertank4 as well as its own enemy counter.
