@@ -29,6 +29,19 @@ public abstract class SceneTest
         return go;
     }
 
+    /// <summary>The dialogs on the camera, with the scene's objects, the panels hidden, and both fighters' Indicators.</summary>
+    protected static GameDialogs Dialogs(Camera cam)
+    {
+        GameDialogs dialogs = cam.gameObject.AddComponent<GameDialogs>();
+        dialogs.cam = cam;
+        Engine.Fill(dialogs);
+        foreach (GameObject panel in new[] { dialogs.success, dialogs.failed, dialogs.timesup, dialogs.paused, dialogs.allBG, dialogs.loading })
+            panel.SetActive(false);
+        dialogs.fighter1.AddComponent<Indicator>();
+        dialogs.fighter2.AddComponent<Indicator>();
+        return dialogs;
+    }
+
     /// <summary>A new object under the parent.</summary>
     protected static GameObject Child(GameObject parent, string name)
     {
