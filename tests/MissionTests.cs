@@ -193,10 +193,15 @@ public class MissionTests : SceneTest
     }
 
     [Fact]
-    public void AtMostOneInterstitialAScene()
+    public void AtMostOneInterstitialASceneAndNoneForGameOver()
     {
         GameDialogs dialogs = Dialogs(MainCamera());
         Engine.Frame();
+        dialogs.Dia_GameOver();
+        Assert.True(dialogs.gameover.activeSelf);
+        Assert.False(dialogs.pause.activeSelf);
+        Assert.Equal(1, Time.timeScale);
+        Assert.Empty(Engine.log);
         dialogs.Dia_Failed();
         dialogs.Dia_TimesUp();
         dialogs.Dia_Success();

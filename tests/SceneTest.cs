@@ -35,7 +35,7 @@ public abstract class SceneTest
         GameDialogs dialogs = cam.gameObject.AddComponent<GameDialogs>();
         dialogs.cam = cam;
         Engine.Fill(dialogs);
-        foreach (GameObject panel in new[] { dialogs.success, dialogs.failed, dialogs.timesup, dialogs.paused, dialogs.allBG, dialogs.loading })
+        foreach (GameObject panel in new[] { dialogs.success, dialogs.failed, dialogs.timesup, dialogs.gameover, dialogs.paused, dialogs.allBG, dialogs.loading })
             panel.SetActive(false);
         dialogs.fighter1.AddComponent<Indicator>();
         dialogs.fighter2.AddComponent<Indicator>();
