@@ -4,16 +4,12 @@ using System;
 
 namespace UnityEngine
 {
-    public class Collider : Component
+    public abstract class Collider : Component
     {
         public bool enabled { get; set; } = true;
         public bool isTrigger;
 
-        internal virtual bool Cast(Ray ray, out float distance)
-        {
-            distance = 0;
-            return false;
-        }
+        internal abstract bool Cast(Ray ray, out float distance);
     }
 
     /// <summary>An axis-aligned box around the object's position.</summary>
