@@ -82,15 +82,23 @@ public class MissionTests : SceneTest
         Assert.Empty(Engine.log);
     }
 
+    /// <summary>Scene N's camera with its dialogs and the level timer, whose pause button stands in front.</summary>
+    static TimeController Timer(int level)
+    {
+        Engine.Reset(level);
+        Camera cam = MainCamera();
+        Dialogs(cam);
+        TimeController timer = cam.gameObject.AddComponent<TimeController>();
+        timer.cam = cam;
+        timer.buttonPaused = Box("pause", new Vector3(0, 0, 10));
+        return Engine.Fill(timer);
+    }
+
     [Fact]
     public void LevelTimerCountsDownAndOpensTimesUpOnce()
     {
-        Engine.Reset(3);
-        Camera cam = MainCamera();
-        GameDialogs dialogs = Dialogs(cam);
-        TimeController timer = cam.gameObject.AddComponent<TimeController>();
-        timer.cam = cam;
-        Engine.Fill(timer);
+        TimeController timer = Timer(3);
+        GameDialogs dialogs = timer.GetComponent<GameDialogs>();
         Engine.Run(1.01f);
         Assert.Equal("198", timer.timeTM.text);
         TimeController.timeToCompleteLevel = 0.01f;
@@ -106,13 +114,8 @@ public class MissionTests : SceneTest
     [Fact]
     public void PauseButtonOpensThePauseDialogShowsAnAdAndStopsTheTimer()
     {
-        Engine.Reset(4);
-        Camera cam = MainCamera();
-        GameDialogs dialogs = Dialogs(cam);
-        TimeController timer = cam.gameObject.AddComponent<TimeController>();
-        timer.cam = cam;
-        timer.buttonPaused = Box("pause", new Vector3(0, 0, 10));
-        Engine.Fill(timer);
+        TimeController timer = Timer(4);
+        GameDialogs dialogs = timer.GetComponent<GameDialogs>();
         Engine.Frame();
         Engine.Click(timer.buttonPaused);
         float left = TimeController.timeToCompleteLevel;
