@@ -76,8 +76,7 @@ namespace UnityEngine
         public void StartCoroutine(string methodName, object value)
         {
             MethodInfo method = GetType().GetMethod(methodName, Engine.Methods);
-            object[] args = method.GetParameters().Length == 0 ? null : new[] { value };
-            Engine.StartRoutine(this, (IEnumerator)method.Invoke(this, BindingFlags.DoNotWrapExceptions, null, args, null));
+            Engine.StartRoutine(this, (IEnumerator)Engine.Invoke(this, method, value));
         }
 
         public static void print(object message)

@@ -134,7 +134,14 @@ namespace UnityEngine
         static void Call(MonoBehaviour script, string method)
         {
             MethodInfo info = script.GetType().GetMethod(method, Methods, null, Type.EmptyTypes, null);
-            if (info != null) info.Invoke(script, BindingFlags.DoNotWrapExceptions, null, null, null);
+            if (info != null) Invoke(script, info, null);
+        }
+
+        /// <summary>Calls a script's method, giving it the value if it takes one; its exceptions pass unwrapped.</summary>
+        internal static object Invoke(Component script, MethodInfo method, object value)
+        {
+            object[] args = method.GetParameters().Length == 0 ? null : new[] { value };
+            return method.Invoke(script, BindingFlags.DoNotWrapExceptions, null, args, null);
         }
 
         internal static void StartRoutine(MonoBehaviour owner, IEnumerator body)

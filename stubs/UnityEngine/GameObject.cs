@@ -81,7 +81,7 @@ namespace UnityEngine
             {
                 MethodInfo method = component is MonoBehaviour ? component.GetType().GetMethod(methodName, Engine.Methods) : null;
                 if (method == null) continue;
-                method.Invoke(component, BindingFlags.DoNotWrapExceptions, null, method.GetParameters().Length == 0 ? null : new[] { value }, null);
+                Engine.Invoke(component, method, value);
                 received = true;
             }
             return received;
