@@ -9,8 +9,9 @@ public class s : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Called every frame, so the clip restarts from the beginning each frame.
-        GetComponent<AudioSource>().Play();
+        // Started again only once it has stopped, so the clip plays through and then loops.
+        if (!GetComponent<AudioSource>().isPlaying)
+            GetComponent<AudioSource>().Play();
 	
 	}
 }

@@ -116,5 +116,8 @@ public class PropsTests : SceneTest
         Turned(gun, 0, 0, 50);
         Turned(target, 0, 0.5f, 0);
         Turned(excavator, 0, 18 * Engine.FrameTime, 0);
+        Time.timeScale = 1;
+        Engine.Run(0.1f);
+        Assert.Equal(0.1f, sound.time, 4);
     }
 }

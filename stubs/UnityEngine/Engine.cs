@@ -22,7 +22,7 @@ namespace UnityEngine
         public static readonly List<Vector3[]> lines = new List<Vector3[]>();
         static readonly List<Routine> routines = new List<Routine>();
         static readonly List<KeyValuePair<Object, double>> destroys = new List<KeyValuePair<Object, double>>();
-        static double clock;
+        internal static double clock;
         internal static int? levelToLoad;
 
         class Routine

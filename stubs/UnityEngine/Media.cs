@@ -16,10 +16,18 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public bool isPlaying { get; private set; }
+        double startedAt;
+
+        /// <summary>Seconds of scaled time since Play started the sound from its beginning.</summary>
+        public float time
+        {
+            get { return isPlaying ? (float)(Engine.clock - startedAt) : 0; }
+        }
 
         public void Play()
         {
             isPlaying = true;
+            startedAt = Engine.clock;
         }
 
         public void PlayOneShot(AudioClip clip)
