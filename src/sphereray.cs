@@ -77,9 +77,9 @@ public class sphereray : MonoBehaviour {
                              sphereray.enemy3 = sphereray.enemy3 + 1;
                              print("counter 3 " + enemy3);
                          }
-                         // Also true for tank3 and tank4, so a front hit on either one raises
-                         // countertank4 as well as its own enemy counter.
-                         if (hit.collider.name != "tank2")
+                         // A front hit on tank4 raises countertank4 as well as its own enemy
+                         // counter, as a back hit on it does.
+                         if (hit.collider.name == "tank4")
                          {
                              countertank4 = countertank4 + 1;
                              print("counter 4 "+countertank4);

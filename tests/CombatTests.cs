@@ -60,6 +60,12 @@ public class CombatTests : SceneTest
         Assert.Equal(1, sphereray.enemy3);
         Assert.Equal(counter4 + 1, sphereray.countertank4);
         Assert.Contains("counter 3 1", Engine.log);
+        tank.SetActive(false);
+        Box("tank3", new Vector3(0, 0, 1.5f));
+        sphereray.chunksstop = false;
+        Engine.Frame();
+        Assert.Equal(1, sphereray.enemy2);
+        Assert.Equal(counter4 + 1, sphereray.countertank4);
     }
 
     [Fact]
