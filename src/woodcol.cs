@@ -25,11 +25,11 @@ public class woodcol : MonoBehaviour {
     /// </summary>
     void OnCollisionEnter(Collision col)
     {
-        if(col.collider.tag=="ground" )
+        if(col.collider.tag=="ground" && b == false)
         {
 
-            // Each new ground contact starts another coroutine, so the fail dialog can open more
-            // than once.
+            // Set on the first ground contact, so the fail dialog opens only once.
+            b = true;
             StartCoroutine("anim");
 
         }
