@@ -76,11 +76,8 @@ public class sphereray : MonoBehaviour {
                          {
                              sphereray.enemy3 = sphereray.enemy3 + 1;
                              print("counter 3 " + enemy3);
-                         }
-                         // A front hit on tank4 raises countertank4 as well as its own enemy
-                         // counter, as a back hit on it does.
-                         if (hit.collider.name == "tank4")
-                         {
+                             // A front hit on tank4 raises countertank4 as well as its own enemy
+                             // counter, as a back hit on it does.
                              countertank4 = countertank4 + 1;
                              print("counter 4 "+countertank4);
                          }
