@@ -44,10 +44,6 @@ public class woodcol : MonoBehaviour {
         Debug.Log("level failed");
         cam.GetComponent<GameDialogs>().Dia_Failed();
 
-        if (b == false)
-        { b = true;
-        }
-
 
 
 
