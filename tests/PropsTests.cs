@@ -99,7 +99,7 @@ public class PropsTests : SceneTest
         marker.transform.position = new Vector3(0, 1, 0);
         Engine.Fill(marker.AddComponent<targetflow>()).target.position = new Vector3(3, 7, 4);
         AudioSource sound = marker.AddComponent<AudioSource>();
-        marker.AddComponent<s>();
+        marker.AddComponent<LoopingSound>();
         Engine.Frame();
         Assert.Equal(0.1f, up.transform.localPosition.y, 5);
         Turned(jet, 0, 0.5f, 0);

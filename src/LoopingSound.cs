@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class s : MonoBehaviour {
+public class LoopingSound : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
