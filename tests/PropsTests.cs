@@ -17,16 +17,16 @@ public class PropsTests : SceneTest
     {
         GameObject launcher = new GameObject("launcher");
         launcher.transform.position = new Vector3(1, 2, 3);
-        launcher.AddComponent<chunkssss>().Missile = new GameObject("Missile");
-        new GameObject("launcher1").AddComponent<chunkssss1>().Missile = new GameObject("Missile1");
+        launcher.AddComponent<MissileTrail>().Missile = new GameObject("Missile");
+        new GameObject("launcher1").AddComponent<MissileTrail1>().Missile = new GameObject("Missile1");
         Engine.Frame();
         Assert.Null(GameObject.Find("Missile(Clone)"));
-        chunkssss.chunkchk = true;
+        MissileTrail.chunkchk = true;
         Engine.Frame();
         Assert.Equal(launcher.transform.position, GameObject.Find("Missile(Clone)").transform.position);
         Assert.Null(GameObject.Find("Missile1(Clone)"));
-        chunkssss.chunkchk = false;
-        chunkssss1.chunkchk = true;
+        MissileTrail.chunkchk = false;
+        MissileTrail1.chunkchk = true;
         Engine.Run(0.1f);
         Assert.Null(GameObject.Find("Missile(Clone)"));
         Assert.NotNull(GameObject.Find("Missile1(Clone)"));
