@@ -12,7 +12,7 @@ public class playerscript : MonoBehaviour
 
 	RaycastHit hit;
 	RaycastHit lefthit;
-	RaycastHit ritehit;
+	RaycastHit righthit;
 	RaycastHit backhit;
 	Ray ray;
 
@@ -32,10 +32,10 @@ public class playerscript : MonoBehaviour
 	{
 		print ("counter   " +firearea.counter);
 		Vector3 forward = transform.TransformDirection (Vector3.forward);
-		Debug.DrawRay (transform.position + new Vector3 (frontoffSets.x, frontoffSets.y, frontoffSets.z), forward, Color.red);
+		Debug.DrawRay (transform.position + frontoffSets, forward, Color.red);
 		// The offset is added in world space, not local, so it does not turn with the vehicle
 		// while the ray direction does.
-		if (Physics.Raycast (transform.position + new Vector3 (frontoffSets.x, frontoffSets.y, frontoffSets.z), forward, out hit, 4f)) {
+		if (Physics.Raycast (transform.position + frontoffSets, forward, out hit, 4f)) {
 
 			print ("sssss" + hit.collider.name);
 			if (hit.collider.tag == "enemy") {
@@ -65,8 +65,8 @@ public class playerscript : MonoBehaviour
 		}
 					
 		Vector3 back = transform.TransformDirection (Vector3.back);
-		Debug.DrawRay (transform.position + new Vector3 (backoffSets.x, backoffSets.y, backoffSets.z), back, Color.red);
-		if (Physics.Raycast (transform.position + new Vector3 (backoffSets.x, backoffSets.y, backoffSets.z), back, out backhit, 4f)) {
+		Debug.DrawRay (transform.position + backoffSets, back, Color.red);
+		if (Physics.Raycast (transform.position + backoffSets, back, out backhit, 4f)) {
 
 			print ("sssss" + backhit.collider.name);
 			// Copied into the shared hit so the block below matches the front-ray block.
@@ -92,8 +92,8 @@ public class playerscript : MonoBehaviour
 		}
 
 		Vector3 left = transform.TransformDirection (Vector3.left);
-		Debug.DrawRay (transform.position + new Vector3 (leftoffSets.x, leftoffSets.y, leftoffSets.z), left, Color.red);
-		if (Physics.Raycast (transform.position + new Vector3 (leftoffSets.x, leftoffSets.y, leftoffSets.z), left, out lefthit, 4f)) {
+		Debug.DrawRay (transform.position + leftoffSets, left, Color.red);
+		if (Physics.Raycast (transform.position + leftoffSets, left, out lefthit, 4f)) {
 
 			print ("sssss" + lefthit.collider.name);
 			hit = lefthit;
@@ -118,12 +118,12 @@ public class playerscript : MonoBehaviour
 		}
 
 
-		Vector3 rite = transform.TransformDirection (Vector3.right);
-		Debug.DrawRay (transform.position + new Vector3 (riteoffSets.x, riteoffSets.y, riteoffSets.z), rite, Color.red);
-		if (Physics.Raycast (transform.position + new Vector3 (riteoffSets.x, riteoffSets.y, riteoffSets.z), rite, out ritehit, 4f)) {
+		Vector3 right = transform.TransformDirection (Vector3.right);
+		Debug.DrawRay (transform.position + riteoffSets, right, Color.red);
+		if (Physics.Raycast (transform.position + riteoffSets, right, out righthit, 4f)) {
 
-			print ("sssss" + ritehit.collider.name);
-			hit = ritehit;
+			print ("sssss" + righthit.collider.name);
+			hit = righthit;
 			if (hit.collider.tag == "enemy") {
 				firearea.counter++;
 				hit.collider.gameObject.GetComponent<BoxCollider> ().enabled = false;

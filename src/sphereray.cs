@@ -9,7 +9,7 @@ public class sphereray : MonoBehaviour {
    
 	RaycastHit hit;
 	RaycastHit lefthit;
-	RaycastHit ritehit;
+	RaycastHit righthit;
 	RaycastHit backhit;
 	Ray ray;
     /// <summary>
@@ -41,10 +41,10 @@ public class sphereray : MonoBehaviour {
 	void Update()
 	{
 		Vector3 forward = transform.TransformDirection (Vector3.forward);
-		Debug.DrawRay (transform.position + new Vector3 (frontoffSets.x, frontoffSets.y, frontoffSets.z), forward, Color.red);
+		Debug.DrawRay (transform.position + frontoffSets, forward, Color.red);
 
         
-		if (Physics.Raycast (transform.position + new Vector3 (frontoffSets.x, frontoffSets.y, frontoffSets.z), forward, out hit, 2f)) {
+		if (Physics.Raycast (transform.position + frontoffSets, forward, out hit, 2f)) {
 			print ("sssss" + hit.collider.name);
 
                   if (!chunksstop)
@@ -60,7 +60,7 @@ public class sphereray : MonoBehaviour {
                         smoke.SetActive(true);
                     }
                       
-                    //counting ons based on objection
+                    // Counts the hit by the name of what was hit.
                          
                          if (hit.collider.name == "tank2")
                          {
@@ -90,9 +90,9 @@ public class sphereray : MonoBehaviour {
 		}
 
 		Vector3 back = transform.TransformDirection (Vector3.back);
-		Debug.DrawRay (transform.position + new Vector3 (backoffSets.x, backoffSets.y, backoffSets.z), back, Color.red);
+		Debug.DrawRay (transform.position + backoffSets, back, Color.red);
 		// Only reaches the counters when the front ray has not already set chunksstop.
-		if (Physics.Raycast (transform.position + new Vector3 (backoffSets.x, backoffSets.y, backoffSets.z), back, out backhit, 2f)) {
+		if (Physics.Raycast (transform.position + backoffSets, back, out backhit, 2f)) {
 
 			print ("sssss" + backhit.collider.name);
                 if (!chunksstop)
@@ -106,7 +106,7 @@ public class sphereray : MonoBehaviour {
                         if (hit.collider.tag == "tank")
                         {
                         }
-                        //counting ons based on objection
+                        // Counts the hit by the name of what was hit.
                        
                         if (hit.collider.name == "tank2")
                         {
