@@ -10,13 +10,11 @@ public class PathShow : MonoBehaviour {
 	 
 	      // Index 0 is this transform itself, so lines join consecutive children: with children A,
 	      // B, C it draws A-B and B-C.
-	      for(int Pot = 0; Pot < AllPaths.Length; Pot++)
+	      for(int i = 0; i < AllPaths.Length; i++)
 	      {
-	           if(Pot > 1 && AllPaths[Pot] != transform)
+	           if(i > 1 && AllPaths[i] != transform)
 	           {
-	                int Ppot = Pot - 1;
-	 
-	                Gizmos.DrawLine(AllPaths[Ppot].position, AllPaths[Pot].position);    
+	                Gizmos.DrawLine(AllPaths[i - 1].position, AllPaths[i].position);    
 	           }
 	      }
 	 }
