@@ -3,14 +3,14 @@ using System.Collections;
 
 public class woodcol : MonoBehaviour {
     Camera cam;
-    bool b;
+    bool touchedGround;
 
 	// Use this for initialization
 	void Start ()
     {
 
         cam = GameObject.FindWithTag("MainCamera").GetComponent<Camera>();
-        b = false;
+        touchedGround = false;
 	
 	}
 	
@@ -25,11 +25,11 @@ public class woodcol : MonoBehaviour {
     /// </summary>
     void OnCollisionEnter(Collision col)
     {
-        if(col.collider.tag=="ground" && b == false)
+        if(col.collider.tag=="ground" && touchedGround == false)
         {
 
             // Set on the first ground contact, so the fail dialog opens only once.
-            b = true;
+            touchedGround = true;
             StartCoroutine("anim");
 
         }
