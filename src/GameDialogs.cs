@@ -22,9 +22,9 @@ public class GameDialogs : MonoBehaviour {
 	
 	void Start () {
 		AudioListener.volume=1;
-		// adschckr is static and outlives scene loads, so it is reset here to allow one
+		// canShowAd is static and outlives scene loads, so it is reset here to allow one
 		// interstitial per scene.
-		adschckr = true;
+		canShowAd = true;
 		cash.text=PlayerPrefs.GetInt("myCash").ToString();
 		Time.timeScale = 1;
 		btn_Paused = GameObject.Find("controllers/pause");
@@ -34,10 +34,10 @@ public class GameDialogs : MonoBehaviour {
 	/// Shows at most one interstitial until the next Start resets the flag.
 	/// </summary>
 	void adsshow () {
-		if(adschckr)
+		if(canShowAd)
 		{
 			AdMob.showInterstitial();
-			adschckr = false;
+			canShowAd = false;
 		}
 	}
 	
@@ -161,11 +161,11 @@ public class GameDialogs : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Always hides the combat controls. a only switches the dialog. Passing !a to
+	/// Always hides the combat controls. open only switches the dialog. Passing !open to
 	/// DisableVehControls re-shows the HUD and the enemy groups on resume, so that call must stay
 	/// after the SetActive(false) lines. Time scale is left to the caller.
 	/// </summary>
-	public void Dia_Paused (bool a) {
+	public void Dia_Paused (bool open) {
 		AudioListener.volume=0;
 		bulletfire.SetActive (false);
 		missilefire.SetActive (false);
@@ -180,9 +180,9 @@ public class GameDialogs : MonoBehaviour {
 		js2.SetActive (false);
 		js3.SetActive (false);
 		js4.SetActive (false);
-		paused.SetActive (a);
-		allBG.SetActive (a);
-		DisableVehControls (a == false);
+		paused.SetActive (open);
+		allBG.SetActive (open);
+		DisableVehControls (open == false);
 	}
 	
 	/// <summary>
@@ -220,18 +220,18 @@ public class GameDialogs : MonoBehaviour {
 		DisableVehControls (false);
 	}
 	
-	public static bool adschckr = true;
+	public static bool canShowAd = true;
 
 	/// <summary>
 	/// true shows the HUD bars and enemy groups; false hides them.
 	/// </summary>
-	public void DisableVehControls (bool a) {
-		cashbar.SetActive(a);
-		pause.SetActive (a);
-		helis.SetActive (a);
-		persons.SetActive (a);
-		jeeps.SetActive (a);
-		tanks.SetActive (a);
+	public void DisableVehControls (bool show) {
+		cashbar.SetActive(show);
+		pause.SetActive (show);
+		helis.SetActive (show);
+		persons.SetActive (show);
+		jeeps.SetActive (show);
+		tanks.SetActive (show);
 	}
 	
 	public void Btn_Main( ) {
