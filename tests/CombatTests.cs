@@ -187,7 +187,7 @@ public class CombatTests : SceneTest
         wood.SendMessage("OnCollisionEnter", new Collision(ground.GetComponent<Collider>()));
         Engine.Run(0.48f);
         Assert.False(dialogs.failed.activeSelf);
-        Engine.Run(0.02f);
+        Engine.Run(Engine.FrameTime);
         Assert.True(dialogs.failed.activeSelf);
         Assert.Equal(0, Time.timeScale);
         Assert.True(TimeController.isGamePaused);
