@@ -7,7 +7,6 @@ namespace UnityEngine
     public abstract class Collider : Component
     {
         public bool enabled { get; set; } = true;
-        public bool isTrigger;
 
         internal abstract bool Cast(Ray ray, out float distance);
     }
@@ -73,7 +72,7 @@ namespace UnityEngine
                     if (component is Collider collider && collider.enabled && go.activeInHierarchy
                         && collider.Cast(ray, out float distance) && distance <= maxDistance
                         && (hitInfo.collider == null || distance < hitInfo.distance))
-                        hitInfo = new RaycastHit { collider = collider, distance = distance, point = ray.origin + ray.direction * distance };
+                        hitInfo = new RaycastHit { collider = collider, distance = distance };
             return hitInfo.collider != null;
         }
     }

@@ -38,11 +38,6 @@ namespace UnityEngine
             }
         }
 
-        public int childCount
-        {
-            get { return children.Count; }
-        }
-
         public Transform GetChild(int index)
         {
             return children[index];
